@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class Bullet : MonoBehaviour {
+	private int ownedMine;
+	private int damage;
+
+	public Bullet (){
+		
+	}
+	public void setBullet(int ownedMine,int damage){
+		this.ownedMine = ownedMine;
+		this.damage = damage;
+	}
+	public int GetDamage(){
+		return damage;
+	}
+	public int GetOwned(){
+		return ownedMine;
+	}
+	/// <summary>
+	/// A hit on a player or an experience target applies this bullet's damage; other collisions
+	/// leave the bullet in place.
+	/// </summary>
+	void OnCollisionEnter2D(Collision2D coll){
+		if (coll.transform.tag == "Player"){
+			coll.transform.gameObject.GetComponent<PlayerStats>().health -= GetDamage();
+			if(coll.transform.gameObject.GetComponent<PlayerStats>().health<=0){
+				// A kill gives the shooter half the victim's experience, rounded down by integer
+				// division; e.g. 7 gives 3.
+				PhotonView.Find(GetOwned()).gameObject.GetComponent<PlayerStats>().exp+=coll.transform.gameObject.GetComponent<PlayerStats>().exp/2;
+			}
+			// Only the client owning this bullet's view calls the network destroy.
+			if(gameObject && GetComponent<PhotonView>().isMine){
+				PhotonNetwork.Destroy(gameObject);
+			}
+		} else if(coll.transform.gameObject.tag == "ExpPoint"){
+			coll.transform.gameObject.GetComponent<ExpPoint>().health -= GetDamage();
+			if(coll.transform.gameObject.GetComponent<ExpPoint>().health<=0){
+				PhotonView.Find(GetOwned()).gameObject.GetComponent<PlayerStats>().exp+=coll.transform.gameObject.GetComponent<ExpPoint>().AddExp;
+				PhotonView.Find(GetOwned()).gameObject.GetComponent<PlayerStats>().health+=coll.transform.gameObject.GetComponent<ExpPoint>().AddHealth;
+			}
+			if(gameObject && GetComponent<PhotonView>().isMine){
+				PhotonNetwork.Destroy(gameObject);
+			}
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace ChartboostSDK
+{
+	public enum CBStatusBarBehavior
+	{
+		Ignore = 0,
+		RespectButtons,
+		Respect
+	};
+
+	public enum CBClickError
+	{
+		UriInvalid,
+		UriUnrecognized,
+		AgeGateFailure,
+		Internal
+	} ;
+
+	public enum CBLevelType
+	{
+		/// <summary>
+		/// Values start at 1, not 0.
+		/// </summary>
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA = 2,
+		CHARACTER_LEVEL = 3,
+		OTHER_SEQUENTIAL = 4,
+		OTHER_NONSEQUENTIAL = 5
+	}
+}

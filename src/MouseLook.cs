@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; attaching it changes nothing at runtime.
+/// </summary>
+public class MouseLook : MonoBehaviour
+{
+ 
+    void Start () {
+	
+	}
+	
+	void Update ()
+	{
+	    
+	}
+}
