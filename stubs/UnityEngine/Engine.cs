@@ -9,7 +9,9 @@ namespace UnityEngine
 	{
 		internal static List<GameObject> scene = new List<GameObject> (), doomed = new List<GameObject> ();
 		internal static int frame;
-		static List<(MonoBehaviour owner, IEnumerator e, int frame, float until)> routines = new List<(MonoBehaviour, IEnumerator, int, float)> ();
+		// Counted in decimal, so that a frame's 0.02 s add up without rounding.
+		internal static decimal now { get { return frame * 0.02m; } }
+		static List<(MonoBehaviour owner, IEnumerator e, int frame, decimal until)> routines = new List<(MonoBehaviour, IEnumerator, int, decimal)> ();
 		static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)> ();
 
 		public static void NewScene ()
@@ -28,11 +30,11 @@ namespace UnityEngine
 			Pass ("Update");
 			// Coroutines go on in the next frame, or once their WaitForSeconds has passed.
 			var rs = routines;
-			routines = new List<(MonoBehaviour, IEnumerator, int, float)> ();
+			routines = new List<(MonoBehaviour, IEnumerator, int, decimal)> ();
 			foreach (var r in rs)
 				if (!r.owner)
 					continue;
-				else if (r.frame < frame && Time.time >= r.until)
+				else if (r.frame < frame && now >= r.until)
 					Run (r.owner, r.e);
 				else
 					routines.Add (r);
@@ -90,7 +92,7 @@ namespace UnityEngine
 		{
 			if (e.MoveNext ()) {
 				var w = e.Current as WaitForSeconds;
-				routines.Add ((owner, e, frame, w == null ? 0 : Time.time + w.seconds));
+				routines.Add ((owner, e, frame, w == null ? 0 : now + (decimal)w.seconds));
 			}
 		}
 
@@ -107,18 +109,18 @@ namespace UnityEngine
 				if (c)
 					cs.Add (c);
 			}
-			var now = new HashSet<(CircleCollider2D, CircleCollider2D)> ();
+			var seen = new HashSet<(CircleCollider2D, CircleCollider2D)> ();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++) {
 					CircleCollider2D a = cs [i], b = cs [j];
 					Vector3 d = a.transform.position - b.transform.position;
 					float r = a.radius + b.radius;
-					if ((a.GetComponent<Rigidbody2D> () || b.GetComponent<Rigidbody2D> ()) && d.x * d.x + d.y * d.y < r * r && now.Add ((a, b)) && !touching.Contains ((a, b))) {
+					if ((a.GetComponent<Rigidbody2D> () || b.GetComponent<Rigidbody2D> ()) && d.x * d.x + d.y * d.y < r * r && seen.Add ((a, b)) && !touching.Contains ((a, b))) {
 						Hit (a, b);
 						Hit (b, a);
 					}
 				}
-			touching = now;
+			touching = seen;
 		}
 
 		static void Hit (Component a, Component b)
@@ -131,7 +133,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 0.02f; } }
-		public static float time { get { return (float)(Engine.frame * 0.02); } }
+		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public class WaitForSeconds
