@@ -55,7 +55,7 @@ public class PlayerInput : Photon.MonoBehaviour
 			// Shoot
 			if (ControlFreak2.CF2Input.GetKey (KeyCode.Space) && myPlayer.ShootCurrentSpeed>=myPlayer.ShootSpeed) {
 
-				GameObject bullet = PhotonNetwork.Instantiate("Bullet", towerPistol.position, new Quaternion(0,0,0,0), 0);
+				GameObject bullet = PhotonNetwork.Instantiate("Bullet", towerPistol.position, Quaternion.identity, 0);
 				// Buffered so clients joining later also receive the bullet's owner and damage.
 				GetComponent<PhotonView>().RPC("ShotRPC",PhotonTargets.AllBuffered,photonView.viewID,myPlayer.ShootDMG,bullet.GetComponent<PhotonView>().viewID);
 				// A bullet that has hit nothing is removed after 0.6 s.
@@ -94,7 +94,12 @@ public class PlayerInput : Photon.MonoBehaviour
 	[PunRPC]
 	void ShotRPC (int ownedID,int damagePl,int bullet)
 	{
-		myPlayer.ShootCurrentSpeed = 0;
+		if (photonView.isMine) {
+			myPlayer.ShootCurrentSpeed = 0;
+		}
+		if (PhotonView.Find (bullet) == null) {
+			return;
+		}
 		PhotonView.Find(bullet).gameObject.GetComponent<Rigidbody2D> ().AddRelativeForce (towerObj.up * Time.deltaTime,ForceMode2D.Impulse);
 			PhotonView.Find(bullet).gameObject.GetComponent<Bullet> ().setBullet (ownedID,damagePl);
 	}

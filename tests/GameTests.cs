@@ -76,10 +76,11 @@ public class GameTests
 	[Fact]
 	public void SpaceShootsOnceTheCooldownIsFullAndBulletsExpire ()
 	{
-		Begin ();
+		var game = Begin ();
 		Aside ();
 		Game.Play (1, 0, 0, 1, 0, true);
 		var b = Assert.Single (Bullets);
+		var gone = b.GetComponent<PhotonView> ().viewID;
 		Assert.Equal (Me.GetComponent<PhotonView> ().viewID, b.GetOwned ());
 		Assert.Equal (Me.ShootDMG, b.GetDamage ());
 		Assert.Equal (0, Me.ShootCurrentSpeed);
@@ -92,6 +93,14 @@ public class GameTests
 		Assert.Equal (2, Bullets.Length);
 		Game.Play (1, 0, 0, 1, 0, false);
 		Assert.Single (Bullets);
+		// Another player's shot, and a late join's replay of one whose bullet is gone, leave our cooldown.
+		var other = game.Other (-100, -100);
+		var shot = PhotonNetwork.Instantiate ("Bullet", new Vector3 (-100, -99, 0.1f), Quaternion.identity, 0);
+		var c = Me.ShootCurrentSpeed;
+		other.RPC ("ShotRPC", PhotonTargets.AllBuffered, other.viewID, 10, shot.GetComponent<PhotonView> ().viewID);
+		Assert.Equal (c, Me.ShootCurrentSpeed);
+		Assert.Equal (other.viewID, shot.GetComponent<Bullet> ().GetOwned ());
+		other.RPC ("ShotRPC", PhotonTargets.AllBuffered, other.viewID, 10, gone);
 	}
 
 	[Fact]
