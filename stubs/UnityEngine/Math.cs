@@ -65,7 +65,6 @@ namespace UnityEngine
 				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x, a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
 
-		// Through the rotation matrix, so that new Quaternion(0,0,0,0) leaves a vector as it is.
 		public static Vector3 operator * (Quaternion q, Vector3 v)
 		{
 			float xx = q.x * q.x * 2, yy = q.y * q.y * 2, zz = q.z * q.z * 2, xy = q.x * q.y * 2, xz = q.x * q.z * 2, yz = q.y * q.z * 2;
