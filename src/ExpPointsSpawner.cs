@@ -25,13 +25,12 @@ public class ExpPointsSpawner : MonoBehaviour
 	/// </summary>
 	public void CUpdate() {
 		if (ObjectsNumber < MaxObject) {
-			GameObject bul = null;
 			// Random offset within the spawner's scale, truncated to whole units; e.g. scale 9
 			// gives -4 to 3, as the int maximum is excluded.
 			Vector3 vec = DetectGround (transform.position+new Vector3 (Random.Range (-(int)(transform.localScale.x / 2), (int)(transform.localScale.x / 2)), Random.Range ((int)(-transform.localScale.y/2), (int)(transform.localScale.y/2)), 0));
 			vec.z = vec.z+1;
 
-			bul = Instantiate (Objectman [indexSpawn], vec, Quaternion.identity) as GameObject;
+			Instantiate (Objectman [indexSpawn], vec, Quaternion.identity);
 			ObjectsNumber++;
 			indexSpawn = Random.Range (0, Objectman.Length);
 		}
