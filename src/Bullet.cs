@@ -1,21 +1,21 @@
 using UnityEngine;
 
 public class Bullet : MonoBehaviour {
-	private int ownedMine;
+	private int ownedID;
 	private int damage;
 
 	public Bullet (){
 		
 	}
-	public void setBullet(int ownedMine,int damage){
-		this.ownedMine = ownedMine;
+	public void setBullet(int ownedID,int damage){
+		this.ownedID = ownedID;
 		this.damage = damage;
 	}
 	public int GetDamage(){
 		return damage;
 	}
 	public int GetOwned(){
-		return ownedMine;
+		return ownedID;
 	}
 	/// <summary>
 	/// A hit on a player or an experience target applies this bullet's damage; other collisions
