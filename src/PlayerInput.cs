@@ -59,14 +59,14 @@ public class PlayerInput : Photon.MonoBehaviour
 				// Buffered so clients joining later also receive the bullet's owner and damage.
 				GetComponent<PhotonView>().RPC("ShotRPC",PhotonTargets.AllBuffered,photonView.viewID,myPlayer.ShootDMG,bullet.GetComponent<PhotonView>().viewID);
 				// A bullet that has hit nothing is removed after 0.6 s.
-				StartCoroutine(timerButtel(bullet));
+				StartCoroutine(timerBullet(bullet));
 			}
 		// Control camera
 			//move
 			StartCoroutine (cameraControl ());
 		// Control camera //End
 
-			// control Phton
+			// control Photon
 		if(PhotonNetwork.inRoom){
 			GetComponent<PhotonView>().RPC("Spawner",PhotonTargets.All,new object[0]);
 		}
@@ -82,7 +82,7 @@ public class PlayerInput : Photon.MonoBehaviour
 		yield return null;
 	}
 
-	IEnumerator timerButtel(GameObject bullet)
+	IEnumerator timerBullet(GameObject bullet)
 	{
 		yield return new WaitForSeconds (0.6f);
 		if (bullet != null) {
